@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Module = EdeqgiEqRFoObgcIOYPheACUHKXG;
 
 /// <summary>
 /// Fixed-size modal viewer for read-only text. The constructor is private, so it is opened only
