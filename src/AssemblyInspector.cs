@@ -89,6 +89,11 @@ class AssemblyInspector
     public string InternalName { get; protected set; }
 
     /// <summary>
+    /// Returns the framework named by the assembly's TargetFrameworkAttribute, empty when it has none
+    /// </summary>
+    public string TargetFramework { get; protected set; }
+
+    /// <summary>
     /// Every string starts empty rather than null, so IsEmptyString and display code work before
     /// inspection or after a failed one.
     /// </summary>
@@ -109,6 +114,84 @@ class AssemblyInspector
         TargetMachine = string.Empty;
         Platform = string.Empty;
         InternalName = string.Empty;
+        TargetFramework = string.Empty;
+    }
+
+    /// <summary>
+    /// Fills every property from the .NET .EXE/.DLL at path. A missing file throws
+    /// FileNotFoundException; a file that is not a .NET assembly throws what the library throws.
+    /// </summary>
+    public void Inspect(string path)
+    {
+        if (!FileExists(path))
+            throw CreateFileNotFoundException("File not found: " + path, path);
+
+        ModuleDefMD module = LoadModule(path, NewModuleContext());
+        try
+        {
+            AssemblyDef assembly = GetAssembly(module);
+            AssemblyName = FromUtf8String(GetAssemblyName(assembly));
+            AssemblyFullName = GetAssemblyFullName(assembly);
+            Culture = FromUtf8String(GetCulture(assembly));
+            dnlib.DotNet.PublicKeyToken token = GetPublicKeyToken(assembly);
+            PublicKeyToken = PublicKeyBase.IsNullOrEmpty2(token) ? string.Empty : ObjectToString(token);
+            RuntimeVersion = GetMetadataVersion(GetModuleMetadata(module));
+            Machine machine = GetMachineType(GetFileHeader(GetNtHeaders(GetPEImage(GetMetadata(module)))));
+            TargetMachine = machine.ToString();
+            Platform = GetPlatform(machine, GetCorFlags(module));
+        }
+        finally
+        {
+            DisposeResource(module);
+        }
+
+        AssemblyDefinition definition = ReadAssemblyDefinition(path);
+        try
+        {
+            foreach (Mono.Cecil.CustomAttribute attribute in GetCustomAttributes(definition))
+            {
+                if (AreEqual(GetMemberFullName(GetAttributeType(attribute)), "System.Runtime.Versioning.TargetFrameworkAttribute"))
+                    TargetFramework = ObjectToString(GetConstructorArguments(attribute)[0].Value);
+            }
+        }
+        finally
+        {
+            DisposeResource(definition);
+        }
+
+        FileInfo fileInfo = CreateFileInfo(path);
+        FileName = GetFileNameOnly(path);
+        FileSize = GetFileLength(fileInfo);
+        LastWriteTime = GetLastWriteTime(fileInfo);
+        FileVersionInfo versionInfo = GetFileVersionInfo(path);
+        FileDescription = GetFileDescription(versionInfo) ?? string.Empty;
+        ProductVersion = GetProductVersion(versionInfo) ?? string.Empty;
+        CompanyName = GetCompanyName(versionInfo) ?? string.Empty;
+        LegalCopyright = GetLegalCopyright(versionInfo) ?? string.Empty;
+        InternalName = versionInfo.InternalName ?? string.Empty;
+    }
+
+    /// <summary>
+    /// An I386 image that is IL only and does not require 32 bits runs on any CPU; with the
+    /// 32BitPreferred flag it prefers 32 bits. Other machine types name their platform.
+    /// </summary>
+    internal static string GetPlatform(Machine machine, ComImageFlags flags)
+    {
+        switch (machine)
+        {
+            case Machine.I386:
+                if ((flags & ComImageFlags.Bit32Preferred) != 0)
+                    return "AnyCPU 32-bit preferred";
+                return (flags & ComImageFlags.ILOnly) != 0 && (flags & ComImageFlags.Bit32Required) == 0 ? "AnyCPU" : "x86";
+            case Machine.AMD64:
+                return "x64";
+            case Machine.IA64:
+                return "Itanium";
+            case Machine.ARMNT:
+                return "ARM";
+            default:
+                return machine.ToString();
+        }
     }
 
     internal static bool IsEmptyString(string value)
