@@ -104,6 +104,7 @@ public class AppSettings
         WindowState = FormWindowState.Normal;
 
         VisibleColumns = new List<Columns>();
+        ResetColumns();
     }
 
     /// <summary>
@@ -172,7 +173,7 @@ public class AppSettings
                 WindowState = rootNode.Attributes["WindowState"] == FormWindowState.Maximized.ToString() ? FormWindowState.Maximized : FormWindowState.Normal;
 
             // Returning here skips the column check below, so the column list stays as it was,
-            // empty on a first load.
+            // the default set on a first load.
             if (!rootNode.Nodes.Exists("Options"))
                 return true;
 
@@ -199,6 +200,7 @@ public class AppSettings
 
             if (optionsNode.Nodes.Exists("Columns"))
             {
+                VisibleColumns.Clear();
                 foreach (XMLBreezeNode node in optionsNode.Nodes["Columns"].Nodes)
                 {
                     string columnName = node.Name;
@@ -208,8 +210,7 @@ public class AppSettings
                         // the enum name, so each display name must equal its enum name for columns
                         // to survive a round trip.
                         var column = ColumnDisplayNames.FirstOrDefault(c => c.Value == columnName);
-                        // Entries are appended to the current list rather than replacing it; the
-                        // constructor leaves the list empty before the first load.
+                        // The list was cleared above, so the file's columns replace the defaults.
                         VisibleColumns.Add(column.Key);
                     }
                     catch (Exception)
