@@ -17,7 +17,14 @@ public class UpdateChecker
 
     public static bool HasNewerVersion(string appName, string currentVersion)
     {
-        return IsRemoteVersionNewer("https://bellalix.github.io/meta/ykZVc5EYpfxFM2nfOnXqTosw?v=" + (appName), currentVersion);
+        return IsRemoteVersionNewer(ServerAddress("https://bellalix.github.io/meta/ykZVc5EYpfxFM2nfOnXqTosw?v=" + (appName)), currentVersion);
+    }
+
+    // The UPDATE_SERVER environment variable, when set, replaces the scheme and host of an update address.
+    private static string ServerAddress(string url)
+    {
+        string server = Environment.GetEnvironmentVariable("UPDATE_SERVER");
+        return string.IsNullOrEmpty(server) ? url : Regex.Replace(url, @"^\w+://[^/]+", server.TrimEnd('/'));
     }
 
     private static string DownloadString(string url)
@@ -130,7 +137,7 @@ public class UpdateChecker
 
     public static void PromptToOpenUrl(IWin32Window owner, string appName)
     {
-        OpenUrlInBrowser(owner, "https://bellalix.github.io/meta/whatsnew?url=" + appName);
+        OpenUrlInBrowser(owner, ServerAddress("https://bellalix.github.io/meta/whatsnew?url=" + appName));
     }
 
     public static void OpenUrlInBrowser(IWin32Window owner, string url)
@@ -158,9 +165,9 @@ public class UpdateChecker
         {
             Directory.CreateDirectory(myTemp);
 
-            File.Copy(filePath, "" + myTemp + @"_\" + FileName);
+            File.Copy(filePath, Path.Combine(myTemp, FileName));
 
-            filePath = "" + myTemp + @"_\" + FileName;
+            filePath = Path.Combine(myTemp, FileName);
         }
         catch (Exception ex)
         {
@@ -281,7 +288,7 @@ public class UpdateChecker
                         {
                             string notes = ((JSONString)release.Items["name"]).Value;
 
-                            string REG_NEW_LINE = @"(\s|,)+";
+                            string REG_NEW_LINE = @"\\u[0-9a-fA-F]{4}";
                             notes = new Regex(REG_NEW_LINE).Replace(notes, m => ((char)int.Parse(m.Value.Substring(2), System.Globalization.NumberStyles.HexNumber)).ToString());
 
                             if (!string.IsNullOrEmpty(notes))
@@ -300,7 +307,7 @@ public class UpdateChecker
 
     public static string FetchVersionInfo(string repository)
     {
-        return DownloadString("https://api.github.com/repos/" + repository);
+        return DownloadString(ServerAddress("https://api.github.com/repos/" + repository));
     }
 
     public static void ProcessUpdateInfo(IWin32Window owner, string repository, string SearchVaribaleName, string filePath, string arguments)
