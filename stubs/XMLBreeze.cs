@@ -2,6 +2,7 @@
 // attributes and child nodes, loaded from and saved to a file.
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
@@ -12,7 +13,9 @@ namespace XMLBreezeLib
     {
         public static XMLBreezeDocument Load(string path, bool ignoreWhitespace)
         {
-            using (XmlReader reader = XmlReader.Create(path, new XmlReaderSettings { IgnoreWhitespace = ignoreWhitespace }))
+            // Read through a stream: a path given to XmlReader as text is taken for a URI.
+            using (FileStream stream = File.OpenRead(path))
+            using (XmlReader reader = XmlReader.Create(stream, new XmlReaderSettings { IgnoreWhitespace = ignoreWhitespace }))
             {
                 XElement root = XDocument.Load(reader).Root;
                 return new XMLBreezeDocument { RootNode = root == null ? null : new XMLBreezeNode(root) };
