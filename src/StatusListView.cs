@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using anbTheme;
-using dotNET_Assembly_Details;
 
 /// <summary>
 /// List of one file's details in a single row: its file name, then a column for each detail.
