@@ -23,22 +23,7 @@ public class UpdateTests : IsolatedTest, IDisposable
         probe.Stop();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();
-        new Thread(() =>
-        {
-            while (listener.IsListening)
-            {
-                try
-                {
-                    HttpListenerContext context = listener.GetContext();
-                    byte[] bytes = Encoding.UTF8.GetBytes(body);
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
-                }
-                catch (Exception)
-                {
-                }
-            }
-        }) { IsBackground = true }.Start();
+        listener.BeginGetContext(Serve, null);
         Environment.SetEnvironmentVariable("UPDATE_SERVER", "http://127.0.0.1:" + port);
     }
 
@@ -46,6 +31,24 @@ public class UpdateTests : IsolatedTest, IDisposable
     {
         Environment.SetEnvironmentVariable("UPDATE_SERVER", null);
         listener.Close();
+    }
+
+    // Answers one request and waits for the next. Served asynchronously: a thread left waiting
+    // for a request when the process ends makes Mono crash on exit.
+    private void Serve(IAsyncResult result)
+    {
+        try
+        {
+            HttpListenerContext context = listener.EndGetContext(result);
+            listener.BeginGetContext(Serve, null);
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+        catch (Exception)
+        {
+            // The listener was closed.
+        }
     }
 
     [Theory]
