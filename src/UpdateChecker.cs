@@ -88,7 +88,7 @@ public class UpdateChecker
         if (remoteVersion.CompareTo("404: Not Found") == 0)
             return false;
 
-        if (remoteVersion.Substring(0, 4).ToLower() == "null")
+        if (remoteVersion.StartsWith("null", StringComparison.OrdinalIgnoreCase))
             remoteVersion = "https://i.imgur.com/" + remoteVersion.Remove(0, 4).Trim();
 
         return CompareVersions(remoteVersion, currentVersion) > 0;

@@ -55,6 +55,7 @@ public class UpdateTests : IsolatedTest, IDisposable
     [InlineData("1.0.1", true)]
     [InlineData("1.0.0", false)]
     [InlineData("0.9.9", false)]
+    [InlineData("1.1", true)]
     public void OnlyANewerServedVersionIsAnUpdate(string served, bool newer)
     {
         body = served;
