@@ -31,13 +31,11 @@ public class UpdateChecker
     {
         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
-        HttpWebResponse response = (HttpWebResponse)WebRequest.Create(url).GetResponse();
-        StreamReader reader = new StreamReader(response.GetResponseStream());
-        string content = reader.ReadToEnd();
-        reader.Close();
-        response.Close();
-
-        return content;
+        using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(url).GetResponse())
+        using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+        {
+            return reader.ReadToEnd();
+        }
     }
 
     private static int CompareVersions(string version1, string version2)
