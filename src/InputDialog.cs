@@ -21,7 +21,10 @@ internal class InputDialog : Form
 	/// </summary>
 	public static DialogResult ShowInputDialog(IWin32Window owner, string text)
 	{
-		return RunDialog(new InputDialog(text), owner);
+		using (InputDialog dialog = new InputDialog(text))
+		{
+			return RunDialog(dialog, owner);
+		}
 	}
 
 	private InputDialog(string text)

@@ -257,8 +257,10 @@ public class MainForm2 : anbThemeForm
 
 	private void AboutMenuItem_Click(object sender, EventArgs e)
 	{
-		AboutForm aboutForm = new AboutForm();
-		aboutForm.ShowDialog(this);
+		using (AboutForm aboutForm = new AboutForm())
+		{
+			aboutForm.ShowDialog(this);
+		}
 	}
 
 	private void MainForm_DragEnter(object sender, DragEventArgs e)
@@ -307,10 +309,13 @@ public class MainForm2 : anbThemeForm
 
 	private void DetailsMenuItem_Click(object sender, EventArgs e)
 	{
-		if (new AssemblyDetailsForm().ShowDialog(this) == DialogResult.OK)
+		using (AssemblyDetailsForm detailsForm = new AssemblyDetailsForm())
 		{
-			// Columns are rebuilt only when the dialog returns OK.
-			assemblyListView.ResetColumns();
+			if (detailsForm.ShowDialog(this) == DialogResult.OK)
+			{
+				// Columns are rebuilt only when the dialog returns OK.
+				assemblyListView.ResetColumns();
+			}
 		}
 	}
 
