@@ -209,13 +209,13 @@ public class AppSettings
                         // Names are matched against the display-name values, while saving writes
                         // the enum name, so each display name must equal its enum name for columns
                         // to survive a round trip.
-                        var column = ColumnDisplayNames.FirstOrDefault(c => c.Value == columnName);
+                        var column = ColumnDisplayNames.First(c => c.Value == columnName);
                         // The list was cleared above, so the file's columns replace the defaults.
                         VisibleColumns.Add(column.Key);
                     }
                     catch (Exception)
                     {
-                        // Ignored.
+                        // Ignored: First throws for a name that matches no column, which is skipped.
                     }
                 }
             }
