@@ -42,7 +42,7 @@ public class FormTests : IsolatedTest
             Assert.Equal(new[] { true, false, false }, view.DropDownItems.Cast<ToolStripMenuItem>().Select(i => i.Checked));
             Assert.Equal(Color.FromArgb(45, 45, 48), form.BackColor);
             Assert.Equal(Color.Gainsboro, view.DropDownItems[2].ForeColor);
-            Assert.Equal(form.BackColor, Find<Panel>(form, "pRukNWKrgCPwbYXoQGFmsFOXqRni").BackColor);
+            Assert.Equal(form.BackColor, Find<Panel>(form, "fileToolbarPanel").BackColor);
             Assert.Equal(form.BackColor, about.Controls[1].BackColor);
 
             view.DropDownItems[2].PerformClick();
