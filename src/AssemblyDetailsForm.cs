@@ -302,7 +302,7 @@ public class AssemblyDetailsForm : anbTheme.anbThemeForm
 		// 
 		// moveUpButton
 		// 
-		this.moveUpButton.Image = Resources2.BitmapSecondary;
+		this.moveUpButton.Image = Resources2.MoveUpImage;
 		this.moveUpButton.Location = new System.Drawing.Point(268, 12);
 		this.moveUpButton.Name = "moveUpButton";
 		this.moveUpButton.Size = new System.Drawing.Size(30, 30);
@@ -312,7 +312,7 @@ public class AssemblyDetailsForm : anbTheme.anbThemeForm
 		// 
 		// moveDownButton
 		// 
-		this.moveDownButton.Image = Resources2.BitmapPrimary;
+		this.moveDownButton.Image = Resources2.MoveDownImage;
 		this.moveDownButton.Location = new System.Drawing.Point(268, 48);
 		this.moveDownButton.Name = "moveDownButton";
 		this.moveDownButton.Size = new System.Drawing.Size(30, 30);

@@ -380,7 +380,7 @@ public class MainForm2 : anbThemeForm
 		fileMenuItem.Name = "fileMenuItem";
 		fileMenuItem.Size = new System.Drawing.Size(37, 20);
 		fileMenuItem.Text = "&File";
-		openMenuItem.Image = Resources2.BitmapOctonary;
+		openMenuItem.Image = Resources2.OpenImage;
 		openMenuItem.Name = "openMenuItem";
 		openMenuItem.ShortcutKeyDisplayString = "Ctrl+O";
 		openMenuItem.ShortcutKeys = System.Windows.Forms.Keys.O | System.Windows.Forms.Keys.Control;
@@ -412,7 +412,7 @@ public class MainForm2 : anbThemeForm
 		helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[1] { detailsMenuItem });
 		helpMenuItem.Name = "helpMenuItem";
 		helpMenuItem.Text = "&Help";
-		detailsMenuItem.Image = Resources2.BitmapNonary;
+		detailsMenuItem.Image = Resources2.DetailsImage;
 		detailsMenuItem.Name = "detailsMenuItem";
 		detailsMenuItem.Text = "&HTMLView Plugin";
 		detailsMenuItem.Click += new System.EventHandler(DetailsMenuItem_Click);
@@ -422,7 +422,7 @@ public class MainForm2 : anbThemeForm
 		toolsMenuItem.Size = new System.Drawing.Size(44, 20);
 		toolsMenuItem.Text = "Tool&s";
 		websiteMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
-		websiteMenuItem.Image = Resources2.BitmapQuinary;
+		websiteMenuItem.Image = Resources2.WebsiteImage;
 		websiteMenuItem.Name = "websiteMenuItem";
 		websiteMenuItem.Size = new System.Drawing.Size(180, 22);
 		websiteMenuItem.Text = "DecimalConstants";
@@ -431,7 +431,7 @@ public class MainForm2 : anbThemeForm
 		toolsSeparator1.Name = "toolsSeparator1";
 		toolsSeparator1.Size = new System.Drawing.Size(177, 6);
 		checkUpdatesMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
-		checkUpdatesMenuItem.Image = Resources2.BitmapUndenary;
+		checkUpdatesMenuItem.Image = Resources2.CheckUpdatesImage;
 		checkUpdatesMenuItem.Name = "checkUpdatesMenuItem";
 		checkUpdatesMenuItem.Size = new System.Drawing.Size(180, 22);
 		checkUpdatesMenuItem.Text = "FileExplorer";
@@ -440,13 +440,13 @@ public class MainForm2 : anbThemeForm
 		toolsSeparator2.Name = "toolsSeparator2";
 		toolsSeparator2.Size = new System.Drawing.Size(177, 6);
 		aboutPageMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
-		aboutPageMenuItem.Image = Resources2.BitmapSenary;
+		aboutPageMenuItem.Image = Resources2.AboutPageImage;
 		aboutPageMenuItem.Name = "aboutPageMenuItem";
 		aboutPageMenuItem.Size = new System.Drawing.Size(180, 22);
 		aboutPageMenuItem.Text = "NetDecompilers";
 		aboutPageMenuItem.Click += new System.EventHandler(AboutPageMenuItem_Click);
 		helpPageMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
-		helpPageMenuItem.Image = Resources2.BitmapDenary;
+		helpPageMenuItem.Image = Resources2.HelpPageImage;
 		helpPageMenuItem.Name = "helpPageMenuItem";
 		helpPageMenuItem.Size = new System.Drawing.Size(180, 22);
 		helpPageMenuItem.Text = "NET CheatSheet";
@@ -455,7 +455,7 @@ public class MainForm2 : anbThemeForm
 		toolsSeparator3.Name = "toolsSeparator3";
 		toolsSeparator3.Size = new System.Drawing.Size(177, 6);
 		aboutMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
-		aboutMenuItem.Image = Resources2.BitmapSeptenary;
+		aboutMenuItem.Image = Resources2.AboutImage;
 		aboutMenuItem.Name = "aboutMenuItem";
 		aboutMenuItem.Size = new System.Drawing.Size(180, 22);
 		aboutMenuItem.Text = "Pe.View";
@@ -531,7 +531,7 @@ public class MainForm2 : anbThemeForm
 		base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		Text = "dotNET Assembly Details";
 		base.Load += new System.EventHandler(MainForm_Load);
-		base.Icon = Resources2.IconPrimary;
+		base.Icon = Resources2.MainForm2Icon;
 		base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(MainForm_FormClosing);
 		AllowDrop = true;
 		base.DragEnter += new System.Windows.Forms.DragEventHandler(MainForm_DragEnter);

@@ -46,31 +46,31 @@ internal class Resources2
         }
     }
 
-    internal static Bitmap BitmapPrimary => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(3320807449u), resourceCulture);
+    internal static Bitmap MoveDownImage => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(3320807449u), resourceCulture);
 
-    internal static Bitmap BitmapSecondary => (Bitmap)GetObject(ResourceManager, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(774357879u), resourceCulture);
+    internal static Bitmap MoveUpImage => (Bitmap)GetObject(ResourceManager, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(774357879u), resourceCulture);
 
     internal static Bitmap BitmapTertiary => (Bitmap)GetObject(ResourceManager, Module.URbjBTEEItxyCbflBapQhjMCVtAI<string>(900436504u), resourceCulture);
 
-    internal static Icon IconPrimary => (Icon)GetObject(ResourceManager, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(631526416u), resourceCulture);
+    internal static Icon MainForm2Icon => (Icon)GetObject(ResourceManager, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(631526416u), resourceCulture);
 
     internal static Bitmap BitmapQuaternary => (Bitmap)GetObject(ResourceManager, Module.lXgAXDEstqKjQWrFklNihGHIvLjW<string>(3167882740u), resourceCulture);
 
-    internal static Bitmap BitmapQuinary => (Bitmap)GetObject(ResourceManager, Module.URbjBTEEItxyCbflBapQhjMCVtAI<string>(3347358931u), resourceCulture);
+    internal static Bitmap WebsiteImage => (Bitmap)GetObject(ResourceManager, Module.URbjBTEEItxyCbflBapQhjMCVtAI<string>(3347358931u), resourceCulture);
 
-    internal static Bitmap BitmapSenary => (Bitmap)GetObject(ResourceManager, Module.lXgAXDEstqKjQWrFklNihGHIvLjW<string>(654330392u), resourceCulture);
+    internal static Bitmap AboutPageImage => (Bitmap)GetObject(ResourceManager, Module.lXgAXDEstqKjQWrFklNihGHIvLjW<string>(654330392u), resourceCulture);
 
-    internal static Bitmap BitmapSeptenary => (Bitmap)GetObject(ResourceManager, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(79417737u), resourceCulture);
+    internal static Bitmap AboutImage => (Bitmap)GetObject(ResourceManager, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(79417737u), resourceCulture);
 
-    internal static Bitmap BitmapOctonary => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(1077359369u), resourceCulture);
+    internal static Bitmap OpenImage => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(1077359369u), resourceCulture);
 
-    internal static Bitmap BitmapNonary => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(2936414971u), resourceCulture);
+    internal static Bitmap DetailsImage => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(2936414971u), resourceCulture);
 
     internal static Icon MainIcon => (Icon)GetObject(ResourceManager, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(3500827591u), resourceCulture);
 
-    internal static Bitmap BitmapDenary => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(2679975069u), resourceCulture);
+    internal static Bitmap HelpPageImage => (Bitmap)GetObject(ResourceManager, Module.KxQOkYxktpWLCZJQxGMyNKdWIcdiA<string>(2679975069u), resourceCulture);
 
-    internal static Bitmap BitmapUndenary => (Bitmap)GetObject(ResourceManager, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(4285076383u), resourceCulture);
+    internal static Bitmap CheckUpdatesImage => (Bitmap)GetObject(ResourceManager, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(4285076383u), resourceCulture);
 
     internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
     {
