@@ -37,59 +37,52 @@ internal class InputDialog : Form
 		SetHeight(this, 300);
 		SetStartPosition(this, FormStartPosition.CenterParent);
 		SetShowInTaskbar(this, value: false);
-		InputDialog labelOwner = this;
-		Label label = CreateLabel();
-		SetName(label, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(2455211827u));
-		SetText(label, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(1727261578u));
-		SetLocation(label, new Point(10, 10));
-		SetAutoSize(label, value: true);
-		labelOwner.promptLabel = label;
+		promptLabel = CreateLabel();
+		SetName(promptLabel, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(2455211827u));
+		SetText(promptLabel, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(1727261578u));
+		SetLocation(promptLabel, new Point(10, 10));
+		SetAutoSize(promptLabel, value: true);
 		AddControl(GetControls(this), promptLabel);
 		// Read only after the size and border style are set, because the client area excludes the
 		// border and caption. Every later position and size derives from it, so moving this
 		// earlier would lay out against the wrong area.
-		Rectangle rectangle = GetClientRectangle(this);
+		Rectangle clientArea = GetClientRectangle(this);
 
-		TextBox textBox = CreateTextBox();
-		SetName(textBox, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(1408547123u));
-		SetText(textBox, text);
-		SetMultiline(textBox, value: true);
+		contentTextBox = CreateTextBox();
+		SetName(contentTextBox, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(1408547123u));
+		SetText(contentTextBox, text);
+		SetMultiline(contentTextBox, value: true);
 		// While the text box has focus, Enter and Tab go to it instead of pressing the confirm
 		// button or moving focus.
-		SetAcceptsReturn(textBox, value: true);
-		SetAcceptsTab(textBox, value: true);
-		SetLocation(textBox, new Point(10, 30));
-		SetReadOnly(textBox, value: true);
-		SetScrollBars(textBox, ScrollBars.Vertical);
-		SetWordWrap(textBox, value: true);
+		SetAcceptsReturn(contentTextBox, value: true);
+		SetAcceptsTab(contentTextBox, value: true);
+		SetLocation(contentTextBox, new Point(10, 30));
+		SetReadOnly(contentTextBox, value: true);
+		SetScrollBars(contentTextBox, ScrollBars.Vertical);
+		SetWordWrap(contentTextBox, value: true);
 		// With client width W and height H, the box spans 10 to W-10 across and 30 to H-40 down.
 		// That leaves a 5-pixel gap above the buttons, which start at H-35.
-		SetSize(textBox, new Size(rectangle.Width - 20, rectangle.Height - 70));
+		SetSize(contentTextBox, new Size(clientArea.Width - 20, clientArea.Height - 70));
 		// Leaves the caret at the start with nothing selected.
-		SetSelectionStart(textBox, 0);
-		SetSelectionLength(textBox, 0);
-		contentTextBox = textBox;
+		SetSelectionStart(contentTextBox, 0);
+		SetSelectionLength(contentTextBox, 0);
 		AddControl(GetControls(this), contentTextBox);
-		InputDialog okOwner = this;
-		Button button = CreateButton();
-		SetName(button, Module.lXgAXDEstqKjQWrFklNihGHIvLjW<string>(2751470479u));
+		okButton = CreateButton();
+		SetName(okButton, Module.lXgAXDEstqKjQWrFklNihGHIvLjW<string>(2751470479u));
 		// This 100-wide button ends at W/2-5 and the cancel button starts at W/2+5, so the pair
 		// sits centred with a 10-pixel gap.
-		SetLocation(button, new Point(rectangle.Width / 2 - 105, rectangle.Bottom - 35));
-		SetSize(button, new Size(100, 25));
-		SetText(button, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(1847386936u));
+		SetLocation(okButton, new Point(clientArea.Width / 2 - 105, clientArea.Bottom - 35));
+		SetSize(okButton, new Size(100, 25));
+		SetText(okButton, Module.XJaYojcPNdbnPOSUWVxaezALsKMp<string>(1847386936u));
 		// Confirming returns Yes, not OK, so callers must test for DialogResult.Yes.
-		SetDialogResult(button, DialogResult.Yes);
-		okOwner.okButton = button;
+		SetDialogResult(okButton, DialogResult.Yes);
 		AddControl(GetControls(this), okButton);
-		InputDialog cancelOwner = this;
-		Button button2 = CreateButton();
-		SetName(button2, Module.URbjBTEEItxyCbflBapQhjMCVtAI<string>(364362956u));
-		SetLocation(button2, new Point(rectangle.Width / 2 + 5, rectangle.Bottom - 35));
-		SetSize(button2, new Size(100, 25));
-		SetText(button2, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(3704059940u));
-		SetDialogResult(button2, DialogResult.Cancel);
-		cancelOwner.cancelButton = button2;
+		cancelButton = CreateButton();
+		SetName(cancelButton, Module.URbjBTEEItxyCbflBapQhjMCVtAI<string>(364362956u));
+		SetLocation(cancelButton, new Point(clientArea.Width / 2 + 5, clientArea.Bottom - 35));
+		SetSize(cancelButton, new Size(100, 25));
+		SetText(cancelButton, Module.xAdgKRfdUYnCtwhpEGMHAyicnEHE<string>(3704059940u));
+		SetDialogResult(cancelButton, DialogResult.Cancel);
 		AddControl(GetControls(this), cancelButton);
 		// Enter presses confirm and Escape presses cancel when focus is elsewhere.
 		SetAcceptButton(this, okButton);
