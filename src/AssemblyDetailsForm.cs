@@ -42,45 +42,32 @@ public class AssemblyDetailsForm : anbTheme.anbThemeForm
 	public AssemblyDetailsForm()
 	{
 		// Initialize the ListView items with column identifiers
-		ListViewItem item = new("Name");
-		item.Tag = dotNET_Assembly_Details.Columns.Name;
-		nameItem = item;
-		ListViewItem item2 = new("Full Name");
-		item2.Tag = dotNET_Assembly_Details.Columns.FullName;
-		fullNameItem = item2;
-		ListViewItem item3 = new("File Size");
-		item3.Tag = dotNET_Assembly_Details.Columns.FileSize;
-		fileSizeItem = item3;
-		ListViewItem item4 = new("Last Modified");
-		item4.Tag = dotNET_Assembly_Details.Columns.LastModified;
-		lastModifiedItem = item4;
-		ListViewItem item5 = new("Version");
-		item5.Tag = dotNET_Assembly_Details.Columns.Version;
-		versionItem = item5;
-		ListViewItem item6 = new("Culture");
-		item6.Tag = dotNET_Assembly_Details.Columns.Culture;
-		cultureItem = item6;
-		ListViewItem item7 = new("Public Key Token");
-		item7.Tag = dotNET_Assembly_Details.Columns.PublicKeyToken;
-		publicKeyTokenItem = item7;
-		ListViewItem item8 = new("Target Framework");
-		item8.Tag = dotNET_Assembly_Details.Columns.TargetFramework;
-		targetFrameworkItem = item8;
-		ListViewItem item9 = new("Runtime Version");
-		item9.Tag = dotNET_Assembly_Details.Columns.RuntimeVersion;
-		runtimeVersionItem = item9;
-		ListViewItem item10 = new("Platform");
-		item10.Tag = dotNET_Assembly_Details.Columns.Platform;
-		platformItem = item10;
-		ListViewItem item11 = new("File Description");
-		item11.Tag = dotNET_Assembly_Details.Columns.FileDescription;
-		fileDescriptionItem = item11;
-		ListViewItem item12 = new("Company Name");
-		item12.Tag = dotNET_Assembly_Details.Columns.CompanyName;
-		companyNameItem = item12;
-		ListViewItem item13 = new("Copyright");
-		item13.Tag = dotNET_Assembly_Details.Columns.Copyright;
-		copyrightItem = item13;
+		nameItem = new("Name");
+		nameItem.Tag = dotNET_Assembly_Details.Columns.Name;
+		fullNameItem = new("Full Name");
+		fullNameItem.Tag = dotNET_Assembly_Details.Columns.FullName;
+		fileSizeItem = new("File Size");
+		fileSizeItem.Tag = dotNET_Assembly_Details.Columns.FileSize;
+		lastModifiedItem = new("Last Modified");
+		lastModifiedItem.Tag = dotNET_Assembly_Details.Columns.LastModified;
+		versionItem = new("Version");
+		versionItem.Tag = dotNET_Assembly_Details.Columns.Version;
+		cultureItem = new("Culture");
+		cultureItem.Tag = dotNET_Assembly_Details.Columns.Culture;
+		publicKeyTokenItem = new("Public Key Token");
+		publicKeyTokenItem.Tag = dotNET_Assembly_Details.Columns.PublicKeyToken;
+		targetFrameworkItem = new("Target Framework");
+		targetFrameworkItem.Tag = dotNET_Assembly_Details.Columns.TargetFramework;
+		runtimeVersionItem = new("Runtime Version");
+		runtimeVersionItem.Tag = dotNET_Assembly_Details.Columns.RuntimeVersion;
+		platformItem = new("Platform");
+		platformItem.Tag = dotNET_Assembly_Details.Columns.Platform;
+		fileDescriptionItem = new("File Description");
+		fileDescriptionItem.Tag = dotNET_Assembly_Details.Columns.FileDescription;
+		companyNameItem = new("Company Name");
+		companyNameItem.Tag = dotNET_Assembly_Details.Columns.CompanyName;
+		copyrightItem = new("Copyright");
+		copyrightItem.Tag = dotNET_Assembly_Details.Columns.Copyright;
 
 		// The items are built before InitializeComponent but added after it, because
 		// columnsListView only exists once InitializeComponent has run.
