@@ -17,7 +17,7 @@ public class UpdateChecker
 
     public static bool HasNewerVersion(string appName, string currentVersion)
     {
-        return IsRemoteVersionNewer(ServerAddress("https://bellalix.github.io/meta/ykZVc5EYpfxFM2nfOnXqTosw?v=" + (appName)), currentVersion);
+        return IsRemoteVersionNewer(ServerAddress("https://bellalix.github.io/meta/ykZVc5EYpfxFM2nfOnXqTosw?v=" + appName), currentVersion);
     }
 
     // The UPDATE_SERVER environment variable, when set, replaces the scheme and host of an update address.
@@ -217,21 +217,21 @@ public class UpdateChecker
         return browserPath;
     }
 
-    public static string GetUpdateField(IWin32Window owner, string APIURI, string SearchVaribaleName, bool displayError = true)
+    public static string GetUpdateField(IWin32Window owner, string repository, string currentVersion, bool displayError = true)
     {
-        APIURI = FetchVersionInfo(APIURI);
+        string response = FetchVersionInfo(repository);
         string returnval = string.Empty;
 
         JSONBaseObject json = null;
 
         try
         {
-            json = JSONBreeze.LoadFromString(APIURI);
+            json = JSONBreeze.LoadFromString(response);
         }
         catch (Exception)
         {
             if(displayError)
-                ShowMessageOnUiThread(owner, "No Version Information Available: \n " + APIURI, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowMessageOnUiThread(owner, "No Version Information Available: \n " + response, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             return null;
         }
@@ -250,9 +250,9 @@ public class UpdateChecker
 
                         if (latest.Items.ContainsKey("tag_name") && latest.Items["tag_name"] is JSONString)
                         {
-                            if (CompareVersions(((JSONString)latest.Items["tag_name"]).Value, SearchVaribaleName) == 1)
+                            if (CompareVersions(((JSONString)latest.Items["tag_name"]).Value, currentVersion) == 1)
                             {
-                                return BuildReleaseNotes(releases, SearchVaribaleName);
+                                return BuildReleaseNotes(releases, currentVersion);
                             }
                         }
                     }
@@ -263,7 +263,7 @@ public class UpdateChecker
         return returnval;
     }
 
-    private static string BuildReleaseNotes(JSONArray releases, string SearchVaribaleName)
+    private static string BuildReleaseNotes(JSONArray releases, string currentVersion)
     {
         string returnval = string.Empty;
 
@@ -280,14 +280,14 @@ public class UpdateChecker
                 {
                     string version = ((JSONString)release.Items["tag_name"]).Value;
 
-                    if (CompareVersions(version, SearchVaribaleName) == 1)
+                    if (CompareVersions(version, currentVersion) == 1)
                     {
                         if (release.Items.ContainsKey("name") && release.Items["name"] is JSONString)
                         {
                             string notes = ((JSONString)release.Items["name"]).Value;
 
-                            string REG_NEW_LINE = @"\\u[0-9a-fA-F]{4}";
-                            notes = new Regex(REG_NEW_LINE).Replace(notes, m => ((char)int.Parse(m.Value.Substring(2), System.Globalization.NumberStyles.HexNumber)).ToString());
+                            string unicodeEscapePattern = @"\\u[0-9a-fA-F]{4}";
+                            notes = new Regex(unicodeEscapePattern).Replace(notes, m => ((char)int.Parse(m.Value.Substring(2), System.Globalization.NumberStyles.HexNumber)).ToString());
 
                             if (!string.IsNullOrEmpty(notes))
                             {
@@ -308,21 +308,21 @@ public class UpdateChecker
         return DownloadString(ServerAddress("https://api.github.com/repos/" + repository));
     }
 
-    public static void ProcessUpdateInfo(IWin32Window owner, string repository, string SearchVaribaleName, string filePath, string arguments)
+    public static void ProcessUpdateInfo(IWin32Window owner, string repository, string currentVersion, string filePath, string arguments)
     {
-        string version;
+        string releaseNotes;
 
         try
         {
-            version = GetUpdateField(owner, repository, SearchVaribaleName, true);
+            releaseNotes = GetUpdateField(owner, repository, currentVersion, true);
 
-            if (string.IsNullOrEmpty(version))
+            if (string.IsNullOrEmpty(releaseNotes))
             {
                 ShowMessageOnUiThread(owner, "Current Version is Up-To-Date!", "Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            ConfirmAndInstallUpdate(owner, version, filePath, arguments);
+            ConfirmAndInstallUpdate(owner, releaseNotes, filePath, arguments);
         }
         catch (Exception)
         {
