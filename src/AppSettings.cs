@@ -244,9 +244,7 @@ public class AppSettings
     /// </summary>
     public bool Save()
     {
-        bool result = true;
-        // Because result is always true here, this returns the same value as TrySave.
-        return result & TrySave();
+        return TrySave();
     }
 
     /// <summary>
