@@ -11,6 +11,6 @@ internal static class Program
     {
         AppBootstrap.Initialize();
         AppSettings.Instance.Load();
-        Application.Run(args.Length > 0 ? new MainForm(args[0]) : (Form)new MainForm2());
+        Application.Run(args.Length > 0 ? new MainForm(args[0]) : new MainForm2());
     }
 }
